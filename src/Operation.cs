@@ -1,0 +1,8 @@
+namespace PagePassword
+{
+    enum Operation
+    {
+        Merge,
+        Separate
+    }
+}
