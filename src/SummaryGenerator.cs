@@ -47,8 +47,8 @@ namespace PagePassword
             var html = new StringBuilder();
             // Names over 42 characters are cut to their first 42 plus "...", so a 50-character
             // name shows as 45 characters.
-            var txt = file.Name.Length > 42 ? file.Name.Substring(0, 42) + "..." : file.Name;
-            html.AppendFormat("<label class=\"inputFile\">File: &nbsp;&nbsp;{0}</label><br/>", txt);
+            var displayName = file.Name.Length > 42 ? file.Name.Substring(0, 42) + "..." : file.Name;
+            html.AppendFormat("<label class=\"inputFile\">File: &nbsp;&nbsp;{0}</label><br/>", displayName);
             // The "#folder#" anchor carries the file's index so a link click can be mapped back to
             // that file.
             html.AppendFormat(@"<img class=""ico"" src=""{0}""></img>
